@@ -39,6 +39,7 @@ public static class Host
         sound.musicSource = go.AddComponent<AudioSource>();
         sound.effectSource = go.AddComponent<AudioSource>();
         sound.clickSource = go.AddComponent<AudioSource>();
+        // The menu's frame: the sound manager wakes and is kept across the scene load.
         FrameLoop.Frame();
         FrameLoop.RegisterScene(2, GameplayScene.Build);
         SceneManager.LoadScene(2);
