@@ -267,7 +267,6 @@ public class Gameplay_Script_Handler : MonoBehaviour {
     /// <summary>
     /// Called by level triggers with the current level number; levelTasks counts how many steps of
     /// that level are done and is incremented after each step, so each trigger must fire in order.
-    /// Level 8 never increments it, so its branch can run again if it is triggered twice.
     /// </summary>
     public void taskHandler(int taskNum)
     {
@@ -435,6 +434,7 @@ public class Gameplay_Script_Handler : MonoBehaviour {
             {
                 StartCoroutine(cutscene8_2());
             }
+            levelTasks++;
         }
 
         // 9th level task handler
@@ -859,14 +859,17 @@ public class Gameplay_Script_Handler : MonoBehaviour {
     public IEnumerator ActionButtonTokenOn()
     {
         yield return new WaitForSeconds(1f);
+        ActionButton.SetActive(true);
     }
     public IEnumerator ActionButtonBillOn()
     {
         yield return new WaitForSeconds(1f);
+        ActionButton.SetActive(true);
     }
     public IEnumerator ActionButtonAtmOn()
     {
         yield return new WaitForSeconds(1f);
+        ActionButton.SetActive(true);
     }
 
     /// <summary>
@@ -895,18 +898,14 @@ public class Gameplay_Script_Handler : MonoBehaviour {
         joystick.stopMovement = true;
         gp_3.SetActive(false);
     }
-    /// <summary>
-    /// As written this hides gp_3 and stops joystick movement whenever thirdPersonControl is
-    /// assigned, the same effect as hideAllControls.
-    /// </summary>
     public void showAllControls()
     {
         if (thirdPersonControl)
         {
-            joystick.stopMovement = true;
+            joystick.stopMovement = false;
         }
         
-        gp_3.SetActive(false);
+        gp_3.SetActive(true);
     }
     public void loadCarControls()
     {

@@ -33,6 +33,7 @@ public static class GameplayScene
         h.level_fail = Make("level_fail", false);
         h.level_complete = Make("level_complete", false);
         h.rate_us_dialoug = Make("rate_us_dialoug", false);
+        h.ActionButton = Make("ActionButton", false);
         h.CityMap = Make("CityMap", true);
         h.EyeScanner = Make("EyeScanner", false);
         h.fadeToBlack = Make("fadeToBlack", false);
