@@ -76,12 +76,12 @@ public class ControlsTests
     {
         Gameplay_Script_Handler h = Play.Level(12, "BreakfastHandler");
         Assert.False(h.mBreakfast.activeSelf);
-        Assert.Equal(h.secObjective[1], Play.SecObjectiveText(h));
+        Assert.Equal(h.secObjective[1], Play.DialogText(h.secObjective_dailoug));
         Play.Run("BreakfastHandler");
         Assert.True(h.mBreakfast.activeSelf);
         Assert.False(h.mBreakFastOnStove.activeSelf);
         Assert.False(h.mCrouchBtn.activeSelf);
-        Assert.Equal(h.secObjective[7], Play.SecObjectiveText(h));
+        Assert.Equal(h.secObjective[7], Play.DialogText(h.secObjective_dailoug));
     }
 
     [Fact]

@@ -7,7 +7,7 @@ public class LevelTaskTests
     public void LevelThreeStepsEndInItsCutsceneThenTheCompleteDialog()
     {
         Gameplay_Script_Handler h = Play.Level(3, "taskHandler 3");
-        Assert.Equal(h.secObjective[9], Play.SecObjectiveText(h));
+        Assert.Equal(h.secObjective[9], Play.DialogText(h.secObjective_dailoug));
         Assert.True(h.playerCarEnter.activeSelf);
         Play.Run("taskHandler 3");
         Assert.True(h.thirdPersonPlayer.activeSelf);
@@ -27,7 +27,7 @@ public class LevelTaskTests
         Gameplay_Script_Handler h = Play.Level(1, "wait 2", "Ok_dailoug_pressed", "wait 10", "taskHandler 1");
         Assert.True(h.fadeToBlack.activeSelf);
         Play.Run("wait 5", "taskHandler 1");
-        Assert.Equal(h.secObjective[0], Play.SecObjectiveText(h));
+        Assert.Equal(h.secObjective[0], Play.DialogText(h.secObjective_dailoug));
         Play.Run("wait 5", "taskHandler 1", "wait 2");
         Assert.False(h.thirdPersonPlayer2.activeSelf);
         Assert.True(h.thirdPersonPlayer.activeSelf);

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 // The engine stand-in is static: one test at a time.
@@ -10,16 +9,15 @@ public class LoadLevelTests
     [Fact]
     public void LevelTwoShowsItsObjectiveOnItsSpawnPoints()
     {
-        Host.Start(2);
-        Gameplay_Script_Handler h = Gameplay_Script_Handler.gsh;
+        Gameplay_Script_Handler h = Play.Level(2);
         Assert.True(h.loadingScreenObject.activeSelf);
         Assert.Contains(FrameLoop.shown, line => line.EndsWith("SoundManager plays gpSound"));
 
-        Host.Run("wait 2");
+        Play.Run("wait 2");
         Transform levels = h.totalLevels_Parent.transform;
         Assert.False(h.loadingScreenObject.activeSelf);
         Assert.True(h.objective_dailoug.activeSelf);
-        Assert.Equal(h.objectiveText[1], h.objective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text);
+        Assert.Equal(h.objectiveText[1], Play.DialogText(h.objective_dailoug));
         for (int i = 0; i < levels.childCount; i++)
         {
             Assert.Equal(i == 2, levels.GetChild(i).gameObject.activeSelf);

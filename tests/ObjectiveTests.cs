@@ -23,7 +23,7 @@ public class ObjectiveTests
     public void SecondaryObjectiveOkGivesMovementBackAndStartsTheLevelsTimer()
     {
         Gameplay_Script_Handler h = Play.Level(4, "hideAllControls", "openSecondaryObjective 3");
-        Assert.Equal(h.secObjective[3], Play.SecObjectiveText(h));
+        Assert.Equal(h.secObjective[3], Play.DialogText(h.secObjective_dailoug));
         Play.Run("Ok_dailoug_pressedSec");
         Assert.False(h.secObjective_dailoug.activeSelf);
         Assert.False(h.joystick.stopMovement);
@@ -35,7 +35,7 @@ public class ObjectiveTests
     public void LevelElevenOpensTheQuizAfterItsObjective()
     {
         Gameplay_Script_Handler h = Play.Level(11, "taskHandler 11", "wait 1");
-        Assert.Equal(h.secObjective[10], Play.SecObjectiveText(h));
+        Assert.Equal(h.secObjective[10], Play.DialogText(h.secObjective_dailoug));
         Play.Run("Ok_dailoug_pressedSec");
         Assert.True(h.mQuizCanvas.activeSelf);
         Assert.False(h.timerBg.activeSelf);
@@ -47,9 +47,9 @@ public class ObjectiveTests
         Gameplay_Script_Handler h = Play.Level(2, "SecObjecPopup", "wait 1.9");
         Assert.False(h.secObjective_dailoug.activeSelf);
         Play.Run("wait 0.2");
-        Assert.Equal("Level 2 objective 1 of 2: follow the marker.", Play.SecObjectiveText(h));
+        Assert.Equal("Level 2 objective 1 of 2: follow the marker.", Play.DialogText(h.secObjective_dailoug));
         Play.Run("SecObjecPopup", "wait 2.1", "SecObjecPopup", "wait 2.1");
-        Assert.Equal("Level 2 objective 2 of 2: follow the marker.", Play.SecObjectiveText(h));
+        Assert.Equal("Level 2 objective 2 of 2: follow the marker.", Play.DialogText(h.secObjective_dailoug));
     }
 
     [Fact]

@@ -28,8 +28,9 @@ static class Play
         return FrameLoop.shown.Count(line => line.EndsWith(text));
     }
 
-    public static string SecObjectiveText(Gameplay_Script_Handler h)
+    // A dialog's text stands at child 1, child 0, where the handler writes it.
+    public static string DialogText(GameObject dialog)
     {
-        return h.secObjective_dailoug.transform.GetChild(1).GetChild(0).GetComponent<Text>().text;
+        return dialog.transform.GetChild(1).GetChild(0).GetComponent<Text>().text;
     }
 }
