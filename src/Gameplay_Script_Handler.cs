@@ -1204,9 +1204,10 @@ public class Gameplay_Script_Handler : MonoBehaviour {
         Debug.Log("Interstitial Call Sent Now Show Ad = Pause Interstitial");
         ConsoliGSSUtills.showAd(3);
 
-        // Pauses with a tiny positive scale rather than 0; the ad call above runs first, 0.5 s
-        // after the pause dialog opens, and resume_game_play sets the scale back to 1.
-        Time.timeScale = 1e-07f;
+        // Pauses with a tiny positive scale rather than 0, after the ad call above, 0.5 s after the
+        // pause dialog opens; a resume within that time has closed the dialog and leaves it at 1.
+        if (pause_dailoug.activeSelf)
+            Time.timeScale = 1e-07f;
     }
 
     public void resume_game_play()

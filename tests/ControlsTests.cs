@@ -19,6 +19,8 @@ public class ControlsTests
         Play.Run("wait 6", "pause_game_play");
         Assert.True(h.thirdPersonPlayer.activeSelf);
         Assert.True(h.gp_1.activeSelf);
+        Play.Run("resume_game_play", "wait 1");
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]
